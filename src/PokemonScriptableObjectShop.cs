@@ -1,0 +1,13 @@
+using UnityEngine;
+
+[CreateAssetMenu(fileName = "Data3", menuName = "ScriptableObjects/PokemonScriptableObjectShop", order = 3)]
+
+public class PokemonScriptableObjectShop : ScriptableObject
+{
+    /// <summary>
+    /// Entry data for a shop card.
+    /// </summary>
+    public string namePoke;
+    public Sprite sprite;
+    public int cost;
+}
