@@ -119,7 +119,7 @@ namespace UnityEngine
 
         public static void Press(string path)
         {
-            GameObject target = GameObject.Find(path, true);
+            GameObject target = GameObject.Find(path) ?? GameObject.Find(path, true);
             Button button = target ? target.GetComponent<Button>() : null;
             if (button == null)
             {
@@ -152,7 +152,7 @@ namespace UnityEngine
             }
         }
 
-        public static void Screen()
+        static void Screen()
         {
             foreach (GameObject root in objects.Where(o => o.transform.parent == null))
             {
