@@ -20,17 +20,29 @@ namespace UnityEngine
             return aNull || bNull ? aNull && bNull : ReferenceEquals(a, b);
         }
 
-        public static bool operator !=(Object a, Object b) => !(a == b);
+        public static bool operator !=(Object a, Object b)
+        {
+            return !(a == b);
+        }
 
-        public static implicit operator bool(Object obj) => obj != null;
+        public static implicit operator bool(Object obj)
+        {
+            return obj != null;
+        }
 
-        public override bool Equals(object other) => this == other as Object;
+        public override bool Equals(object other)
+        {
+            return this == other as Object;
+        }
 
-        public override int GetHashCode() => base.GetHashCode();
+        public override int GetHashCode()
+        {
+            return base.GetHashCode();
+        }
 
         public static void Destroy(Object obj)
         {
-            if (obj is GameObject go && go.transform.parent != null)
+            if (obj is GameObject go)
             {
                 go.transform.SetParent(null, false);
             }
@@ -158,7 +170,10 @@ namespace UnityEngine
             return copy;
         }
 
-        internal virtual string Show() => null;
+        internal virtual string Show()
+        {
+            return null;
+        }
     }
 
     public class Transform : Component

@@ -37,19 +37,28 @@ namespace UnityEngine
             this.a = a;
         }
 
-        public override string ToString() => this.r + "," + this.g + "," + this.b + "," + this.a;
+        public override string ToString()
+        {
+            return this.r + "," + this.g + "," + this.b + "," + this.a;
+        }
     }
 
     public static class Mathf
     {
-        public static float Round(float f) => (float)Math.Round(f);
+        public static float Round(float f)
+        {
+            return (float)Math.Round(f);
+        }
     }
 
     public static class Random
     {
         static System.Random random = new System.Random();
 
-        public static int Range(int minInclusive, int maxExclusive) => random.Next(minInclusive, maxExclusive);
+        public static int Range(int minInclusive, int maxExclusive)
+        {
+            return random.Next(minInclusive, maxExclusive);
+        }
     }
 
     public static class Time
@@ -86,9 +95,15 @@ namespace UnityEngine
 
         public static int touchCount => touches.Length;
 
-        public static bool GetKeyUp(KeyCode key) => key == KeyCode.Mouse0 && mouseUp;
+        public static bool GetKeyUp(KeyCode key)
+        {
+            return key == KeyCode.Mouse0 && mouseUp;
+        }
 
-        public static bool GetKeyDown(KeyCode key) => key == KeyCode.Escape && escape;
+        public static bool GetKeyDown(KeyCode key)
+        {
+            return key == KeyCode.Escape && escape;
+        }
     }
 
     public enum DeviceType

@@ -9,7 +9,10 @@ namespace UnityEngine.UI
         public Sprite sprite;
         public Color32 color = new Color32(255, 255, 255, 255);
 
-        internal override string Show() => "[" + (this.sprite ? this.sprite.name : "no sprite") + " " + this.color + "]";
+        internal override string Show()
+        {
+            return "[" + (this.sprite ? this.sprite.name : "no sprite") + " " + this.color + "]";
+        }
     }
 
     public class Slider : Behaviour
@@ -17,7 +20,10 @@ namespace UnityEngine.UI
         public float value;
         public float maxValue;
 
-        internal override string Show() => "[" + this.value + "/" + this.maxValue + "]";
+        internal override string Show()
+        {
+            return "[" + this.value + "/" + this.maxValue + "]";
+        }
     }
 
     public class Button : Behaviour
@@ -32,7 +38,10 @@ namespace UnityEngine.UI
             return copy;
         }
 
-        internal override string Show() => this.enabled ? "(button)" : "(button, disabled)";
+        internal override string Show()
+        {
+            return this.enabled ? "(button)" : "(button, disabled)";
+        }
 
         public class ButtonClickedEvent
         {
@@ -60,7 +69,10 @@ namespace TMPro
     {
         public string text = "";
 
-        internal override string Show() => "\"" + this.text + "\"";
+        internal override string Show()
+        {
+            return "\"" + this.text + "\"";
+        }
     }
 }
 
@@ -77,9 +89,15 @@ namespace UnityEngine.EventSystems
             current = this;
         }
 
-        public bool IsPointerOverGameObject() => Input.overUI;
+        public bool IsPointerOverGameObject()
+        {
+            return Input.overUI;
+        }
 
-        public bool IsPointerOverGameObject(int pointerId) => Input.overUI;
+        public bool IsPointerOverGameObject(int pointerId)
+        {
+            return Input.overUI;
+        }
     }
 }
 
