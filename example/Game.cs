@@ -67,7 +67,7 @@ public static class Game
         {
             for (int end = i + opened[group]; i < end; i++)
             {
-                pools.Add(new[] { Enemy(creatures[3 + i % 5], 2 + 3 * group, 10 + 10 * group, 5 + 5 * group, 20 + 10 * group), Enemy(creatures[3 + (i + 1) % 5], 2 + 3 * group, 10 + 10 * group, 5 + 5 * group, 20 + 10 * group) });
+                pools.Add(new[] { 0, 1 }.Select(j => Enemy(creatures[3 + (i + j) % 5], 2 + 3 * group, 10 + 10 * group, 5 + 5 * group, 20 + 10 * group)).ToArray());
             }
         }
         List<PokemonScriptableObjectEnemy[]> leaderTeams = new List<PokemonScriptableObjectEnemy[]>();

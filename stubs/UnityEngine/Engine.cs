@@ -23,24 +23,14 @@ namespace UnityEngine
         public static void Frame()
         {
             playing = true;
-            RunStarts();
+            Send("Start");
             if (pressed != null)
             {
                 pressed.onClick.Invoke();
                 pressed = null;
-                RunStarts();
+                Send("Start");
             }
-            int count = objects.Count;
-            for (int i = 0; i < count; i++)
-            {
-                for (int j = 0; j < objects[i].components.Count; j++)
-                {
-                    if (objects[i].components[j] is MonoBehaviour behaviour && behaviour.started && behaviour.isActiveAndEnabled)
-                    {
-                        behaviour.Send("Update");
-                    }
-                }
-            }
+            Send("Update");
             Time.time += Time.deltaTime;
             foreach (var routine in waiting.Where(w => Time.time >= w.at).ToList())
             {
@@ -60,16 +50,16 @@ namespace UnityEngine
             }
         }
 
-        static void RunStarts()
+        static void Send(string method)
         {
             for (int i = 0; i < objects.Count; i++)
             {
                 for (int j = 0; j < objects[i].components.Count; j++)
                 {
-                    if (objects[i].components[j] is MonoBehaviour behaviour && !behaviour.started && behaviour.isActiveAndEnabled)
+                    if (objects[i].components[j] is MonoBehaviour behaviour && behaviour.started == (method == "Update") && behaviour.isActiveAndEnabled)
                     {
                         behaviour.started = true;
-                        behaviour.Send("Start");
+                        behaviour.Send(method);
                     }
                 }
             }
