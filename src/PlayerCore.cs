@@ -131,13 +131,16 @@
                     playerPokemon.Add(poke);
                 }
                 coin -= temp.GetComponent<UIPokemonShop>().statPokemonShop.cost;
+            }else{
+                // Refused, so the storage purchase on the same click is refused too.
+                goStorage = false;
             }     
 
         }
 
         /// <summary>
         /// Runs after BuyPokemon on the same click, so goStorage still holds the value from the
-        /// last Update.
+        /// last Update unless BuyPokemon refused the price.
         /// </summary>
         public void BuyPokemonStorage(GameObject poke){
             if(goStorage == true){
@@ -226,7 +229,14 @@
                     ClearUIPokemon();
                     for(int i = 0; i < playerPokemon.Count; i++){
                         instanceStarter.InstantiatePokemon(playerPokemon[i]);
+                        // The selected monster's new card stays selected; the first card is selected
+                        // when that monster left the team.
+                        if(i == 0 || instanceStarter.poke.GetComponent<IncrementPrefabsWithScriptableObject>().pokemon == currentPlayerPokemonStats){
+                            currentPlayerPokemon = instanceStarter.poke;
+                        }
                     }
+                    currentPlayerPokemonStats = currentPlayerPokemon.GetComponent<IncrementPrefabsWithScriptableObject>().pokemon;
+                    currentPlayerPokemon.transform.GetChild(1).GetComponent<Image>().color = new Color32(255, 255, 255, 255);
                     ClearUIStorage();
                     for(int i = 0; i < storagePokemon.Count; i++){
                         instanceStarter.InstantiateStorage(storagePokemon[i]);
@@ -248,7 +258,14 @@
                 ClearUIPokemon();
                 for(int i = 0; i < playerPokemon.Count; i++){
                     instanceStarter.InstantiatePokemon(playerPokemon[i]);
+                    // The selected monster's new card stays selected; the first card is selected
+                    // when that monster left the team.
+                    if(i == 0 || instanceStarter.poke.GetComponent<IncrementPrefabsWithScriptableObject>().pokemon == currentPlayerPokemonStats){
+                        currentPlayerPokemon = instanceStarter.poke;
+                    }
                 }
+                currentPlayerPokemonStats = currentPlayerPokemon.GetComponent<IncrementPrefabsWithScriptableObject>().pokemon;
+                currentPlayerPokemon.transform.GetChild(1).GetComponent<Image>().color = new Color32(255, 255, 255, 255);
                 ClearUIStorage();
                 for(int i = 0; i < storagePokemon.Count; i++){
                     instanceStarter.InstantiateStorage(storagePokemon[i]);

@@ -111,19 +111,26 @@ public class JobTests
 
         Assert.Equal(new[] { "Bulbizarre" }, Names("Team"));
         Assert.Equal(new[] { "Rattle" }, Names("Storage"));
+        Assert.Equal(255, Color("Bulbizarre/Sprite").r);
+        int hp = enemy.pokemonObject.hp;
+        Engine.Click();
+        Assert.Equal(hp - player.currentPlayerPokemonStats.damage, enemy.pokemonObject.hp);
     }
 
     [Fact]
     public void TeamBringsAStoredCreatureBack()
     {
         Start();
-        Buy("Rattle");
-        Engine.Press("Rattle/Store");
+        Buy("Rattle", "Buzzwing");
+        Engine.Press("Buzzwing/Store");
+        Engine.Press("Rattle/Select");
 
-        Engine.Press("Rattle/Team");
+        Engine.Press("Buzzwing/Team");
 
-        Assert.Equal(new[] { "Bulbizarre", "Rattle" }, Names("Team"));
+        Assert.Equal(new[] { "Bulbizarre", "Rattle", "Buzzwing" }, Names("Team"));
         Assert.Empty(Names("Storage"));
+        Assert.Equal(new byte[] { 94, 255, 94 }, new[] { Color("Bulbizarre/Sprite").r, Color("Rattle/Sprite").r, Color("Buzzwing/Sprite").r });
+        Assert.Equal("Rattle", player.currentPlayerPokemonStats.namePoke);
     }
 
     [Fact]

@@ -33,27 +33,13 @@ public class RuleTests
     }
 
     [Fact]
-    public void AfterTheSelectedCardIsStoredClicksDealNothingUntilASelection()
-    {
-        Start();
-        Buy("Rattle");
-        Engine.Press("Rattle/Store");
-        int hp = enemy.pokemonObject.hp;
-
-        Engine.Click();
-        Assert.Equal(hp, enemy.pokemonObject.hp);
-
-        Engine.Press("Bulbizarre/Select");
-        Engine.Click();
-        Assert.Equal(hp - player.currentPlayerPokemonStats.damage, enemy.pokemonObject.hp);
-    }
-
-    [Fact]
     public void AFullTeamSendsPurchasesToStorageAndKeepsStoredOnesThere()
     {
         Start();
         Buy("Rattle", "Buzzwing", "Pebblor", "Sparkit", "Fernlet");
         Assert.Equal(6, Names("Team").Length);
+        Engine.Press("Salameche/Buy");
+        Assert.Empty(Names("Storage"));
 
         Buy("Salameche");
         Assert.Equal(6, Names("Team").Length);
