@@ -200,7 +200,7 @@
             // Layout cursors are reset before re-instantiating the remaining entries.
             instanceStarter.posYShopInstantiate = 0;
             instanceStarter.compteurShop = 0;
-            //ADD : instancie les pokemons restant du shop
+            //Instancie les pokemons restant du shop
             for(int i = 0; i < shopPokemon.Count; i++){
                 instanceStarter.InstantiateShop(shopPokemon[i]);
             }
@@ -245,7 +245,6 @@
             }
         }
     
-        //Marche
         public void AddPokemon(GameObject prefab){
             // Ignored when the team is full.
             if(playerPokemon.Count < maxPlayerPokemon){
