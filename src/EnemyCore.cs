@@ -96,7 +96,7 @@ public class EnemyCore : MonoBehaviour
         // creature may come back.
         aleaPokemonInstanceObject = Random.Range(0, pokemonInstanceObject.Length);
         pokemonObject = pokemonInstanceObject[aleaPokemonInstanceObject];
-        enemyPrefab.transform.GetChild(1).gameObject.GetComponent<TMPro.TMP_Text>().text = pokemonObject.namePoke.ToString() + " lvl." + pokemonObject.lvl.ToString();
+        enemyPrefab.transform.GetChild(1).gameObject.GetComponent<TMPro.TMP_Text>().text = pokemonObject.namePoke + " lvl." + pokemonObject.lvl.ToString();
         enemyPrefab.transform.GetChild(2).gameObject.GetComponent<Image>().sprite = pokemonObject.sprite;
         enemyPrefab.transform.GetChild(4).gameObject.GetComponent<TMPro.TMP_Text>().text = pokemonObject.hp.ToString();
         pokemonHpSliderBar.maxValue = pokemonObject.maxHp;
@@ -113,7 +113,7 @@ public class EnemyCore : MonoBehaviour
         }
         aleaPokemonInstanceObject = Random.Range(0, pokemonInstanceObject.Length);
         pokemonObject = pokemonInstanceObject[aleaPokemonInstanceObject];
-        enemyPrefab.transform.GetChild(1).gameObject.GetComponent<TMPro.TMP_Text>().text = pokemonObject.namePoke.ToString() + " lvl." + pokemonObject.lvl.ToString();
+        enemyPrefab.transform.GetChild(1).gameObject.GetComponent<TMPro.TMP_Text>().text = pokemonObject.namePoke + " lvl." + pokemonObject.lvl.ToString();
         enemyPrefab.transform.GetChild(2).gameObject.GetComponent<Image>().sprite = pokemonObject.sprite;
         enemyPrefab.transform.GetChild(4).gameObject.GetComponent<TMPro.TMP_Text>().text = pokemonObject.hp.ToString();
         pokemonHpSliderBar.maxValue = pokemonObject.maxHp;
@@ -135,7 +135,7 @@ public class EnemyCore : MonoBehaviour
         // Clears the grey marks left on the team icons by a previous fight.
         PokemonChampion();
         pokemonChampionObject = pokemonInstanceObjectChampion[indexPokemonChampionUse];
-        championPanel.transform.GetChild(3).gameObject.GetComponent<TMPro.TMP_Text>().text = pokemonChampionObject.namePoke.ToString() + " lvl." + pokemonChampionObject.lvl.ToString();
+        championPanel.transform.GetChild(3).gameObject.GetComponent<TMPro.TMP_Text>().text = pokemonChampionObject.namePoke + " lvl." + pokemonChampionObject.lvl.ToString();
         championPanel.transform.GetChild(2).gameObject.GetComponent<Image>().sprite = pokemonChampionObject.sprite;
         championPanel.transform.GetChild(5).gameObject.GetComponent<TMPro.TMP_Text>().text = pokemonChampionObject.hp.ToString();
         pokemonHpChampionSliderBar.maxValue = pokemonChampionObject.maxHp;
@@ -158,7 +158,7 @@ public class EnemyCore : MonoBehaviour
         }
         pokemonChampionObject.hp = pokemonChampionObject.maxHp;
         pokemonChampionObject = pokemonInstanceObjectChampion[indexPokemonChampionUse];
-        championPanel.transform.GetChild(3).gameObject.GetComponent<TMPro.TMP_Text>().text = pokemonChampionObject.namePoke.ToString() + " lvl." + pokemonChampionObject.lvl.ToString();
+        championPanel.transform.GetChild(3).gameObject.GetComponent<TMPro.TMP_Text>().text = pokemonChampionObject.namePoke + " lvl." + pokemonChampionObject.lvl.ToString();
         championPanel.transform.GetChild(2).gameObject.GetComponent<Image>().sprite = pokemonChampionObject.sprite;
         championPanel.transform.GetChild(5).gameObject.GetComponent<TMPro.TMP_Text>().text = pokemonChampionObject.hp.ToString();
         pokemonHpChampionSliderBar.maxValue = pokemonChampionObject.maxHp;

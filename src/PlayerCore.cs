@@ -103,9 +103,8 @@
         
         public void SelectCurrentPokemon(){
             // Expects the clicked button to be a child of the monster's UI object.
-            GameObject temp = EventSystem.current.currentSelectedGameObject.transform.parent.gameObject;
             oldCurrentPlayerPokemon = currentPlayerPokemon;
-            currentPlayerPokemon = temp;
+            currentPlayerPokemon = EventSystem.current.currentSelectedGameObject.transform.parent.gameObject;
             if(currentPlayerPokemon != null){
                 currentPlayerPokemonStats = currentPlayerPokemon.GetComponent<IncrementPrefabsWithScriptableObject>().pokemon;
                 if(oldCurrentPlayerPokemon != null){

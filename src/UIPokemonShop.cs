@@ -8,7 +8,6 @@
     public class UIPokemonShop : MonoBehaviour
     {
         public PokemonScriptableObjectShop statPokemonShop;
-        GameObject pokemonObjectShop;
     
     
         //Dans shop
@@ -18,13 +17,12 @@
     
         void Start()
         {
-            pokemonObjectShop = this.gameObject;
-            pokemonObjectShop.transform.GetChild(0).GetComponent<TMP_Text>().text = statPokemonShop.namePoke;
-            pokemonObjectShop.transform.GetChild(1).GetComponent<TMP_Text>().text = statPokemonShop.cost.ToString() + " Poke";
-            pokemonObjectShop.transform.GetChild(2).GetComponent<Image>().sprite = statPokemonShop.sprite;
+            transform.GetChild(0).GetComponent<TMP_Text>().text = statPokemonShop.namePoke;
+            transform.GetChild(1).GetComponent<TMP_Text>().text = statPokemonShop.cost.ToString() + " Poke";
+            transform.GetChild(2).GetComponent<Image>().sprite = statPokemonShop.sprite;
     
             // Child order matters: 0 name, 1 price, 2 sprite, 3 buy button.
-            pokemonObjectShop.transform.GetChild(3).GetComponent<Button>().onClick.AddListener(() => {
+            transform.GetChild(3).GetComponent<Button>().onClick.AddListener(() => {
                 // Tries a team purchase, then a storage purchase, then rebuilds the shop; requires
                 // an object named Player holding PlayerCore.
                 GameObject.Find("Player").GetComponent<PlayerCore>().BuyPokemon(pokemonObject);

@@ -34,7 +34,7 @@
     
         public IEnumerator Win(){
             // The badge image is the first child of the first child of this object.
-            transform.GetChild(0).gameObject.transform.GetChild(0).GetComponent<Image>().sprite = spriteBadge;
+            transform.GetChild(0).GetChild(0).GetComponent<Image>().sprite = spriteBadge;
             panelWin.SetActive(true);
             yield return new WaitForSeconds(1.5f);
             panelWin.SetActive(false);    
