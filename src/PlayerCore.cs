@@ -120,16 +120,16 @@
         /// </summary>
         public void BuyPokemon(GameObject poke){
             
-            GameObject temp = EventSystem.current.currentSelectedGameObject.transform.parent.gameObject;
+            GameObject shopEntry = EventSystem.current.currentSelectedGameObject.transform.parent.gameObject;
             
-            if(coin >= temp.GetComponent<UIPokemonShop>().statPokemonShop.cost){
+            if(coin >= shopEntry.GetComponent<UIPokemonShop>().statPokemonShop.cost){
                 
                 
                 if(playerPokemon.Count < maxPlayerPokemon){
                     instanceStarter.InstantiatePokemon(poke);
                     playerPokemon.Add(poke);
                 }
-                coin -= temp.GetComponent<UIPokemonShop>().statPokemonShop.cost;
+                coin -= shopEntry.GetComponent<UIPokemonShop>().statPokemonShop.cost;
             }else{
                 // Refused, so the storage purchase on the same click is refused too.
                 goStorage = false;
@@ -189,10 +189,10 @@
     
             //Retire les pokemons players des pokemons du shop
             for(int i = 0; i < playerPokemon.Count; i++){
-                shopPokemon.RemoveAll(shopPokemon => shopPokemon.name == playerPokemon[i].name);
+                shopPokemon.RemoveAll(entry => entry.name == playerPokemon[i].name);
             }
             for(int i = 0; i < storagePokemon.Count; i++){
-                shopPokemon.RemoveAll(shopPokemon => shopPokemon.name == storagePokemon[i].name);
+                shopPokemon.RemoveAll(entry => entry.name == storagePokemon[i].name);
             }
     
     
@@ -251,7 +251,7 @@
                 for(int i = 0; i < playerPokemon.Count; i++){ 
                     // Drops every storage entry whose name matches any team member, including the
                     // one just added.
-                    storagePokemon.RemoveAll(storagePokemon => storagePokemon.name == playerPokemon[i].name);
+                    storagePokemon.RemoveAll(entry => entry.name == playerPokemon[i].name);
                 }
                 ClearUIPokemon();
                 for(int i = 0; i < playerPokemon.Count; i++){
