@@ -1,12 +1,12 @@
 using UnityEngine;
 using UnityEngine.UI;
 
+/// <summary>
+/// A team creature's stats, read by its team and storage cards; a level-up changes them.
+/// </summary>
 [CreateAssetMenu(fileName = "Data2", menuName = "ScriptableObjects/PokemonScriptableObjectPlayer", order = 2)]
 public class PokemonScriptableObjectPlayer : ScriptableObject
 {
-    /// <summary>
-    /// Static card data read by the team and storage cards.
-    /// </summary>
     public int lvl;
     public int damage;
     public string namePoke;
