@@ -183,7 +183,7 @@ public static class Game
         enemy.badgeAvailable = new List<GameObject>();
         enemy.badgePlayerObtain = new List<GameObject>();
         enemy.champions = new List<Sprite>();
-        for (int k = 0; k < 8; k++)
+        for (int k = 0; k < leaderTeams.Count; k++)
         {
             ChangeMapCore badge = Place("Badge " + (k + 1), map, enemy, core, routeName, backgrounds, background, leaderTeams[k]);
             Image image = badge.gameObject.AddComponent<Image>();

@@ -26,8 +26,8 @@ public class JobTests
         PokemonScriptableObjectEnemy wild = enemy.pokemonObject;
 
         Engine.Click();
-        Assert.Equal(wild.maxHp - 2, wild.hp);
-        Assert.Equal((wild.maxHp - 2).ToString(), Text("Wild/Hp"));
+        Assert.Equal(wild.maxHp - player.currentPlayerPokemonStats.damage, wild.hp);
+        Assert.Equal(wild.hp.ToString(), Text("Wild/Hp"));
 
         while (player.coin == 0)
         {
@@ -47,7 +47,7 @@ public class JobTests
 
         Engine.Click();
 
-        Assert.Equal(wild.maxHp - 2, wild.hp);
+        Assert.Equal(wild.maxHp - player.currentPlayerPokemonStats.damage, wild.hp);
     }
 
     [Fact]
