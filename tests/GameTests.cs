@@ -3,7 +3,7 @@ using UnityEngine.UI;
 using Xunit;
 using static Play;
 
-public class JobTests
+public class GameTests
 {
     [Theory]
     [InlineData("Starter1", "Bulbizarre")]
